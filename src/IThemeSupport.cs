@@ -1,0 +1,10 @@
+namespace Autodesk.UIModel
+{
+    /// <summary>
+    /// Exposes the color theme a control should render with.
+    /// </summary>
+    public interface IThemeSupport
+    {
+        UIMColorTheme Theme { get; }
+    }
+}
