@@ -38,4 +38,77 @@ namespace Autodesk.UIModel
         HUD = 2,
         FloatingRVEC = 3,
     }
+
+    /// <summary>
+    /// The base of every model item: its id, text and state.
+    /// </summary>
+    public class UIMItem : ICloneable
+    {
+        public UIMItem()
+        {
+        }
+
+        public string? Id { get; set; }
+
+        public string Text { get; set; } = "";
+
+        public bool IsEnabled { get; set; } = true;
+
+        /// <summary>
+        /// The item's IS_VISIBLE value; Visibility reads and writes it.
+        /// </summary>
+        public bool IsVisible { get; set; } = true;
+
+        /// <summary>
+        /// Visible when IsVisible is true, else Collapsed; any value but Visible hides the item.
+        /// </summary>
+        public Visibility Visibility
+        {
+            get { return IsVisible ? Visibility.Visible : Visibility.Collapsed; }
+            set { IsVisible = value == Visibility.Visible; }
+        }
+
+        /// <summary>
+        /// Set by the parent when the item is added to its Items.
+        /// </summary>
+        public UIMComplexItem? Parent { get; internal set; }
+
+        /// <summary>
+        /// Whether a list-view group may select this cell.
+        /// </summary>
+        public bool IsActivatableInContainer { get; set; } = true;
+
+        /// <summary>
+        /// True when the item and every ancestor are visible.
+        /// </summary>
+        public bool IsAvailableInUI()
+        {
+            for (UIMItem? item = this; item != null; item = item.Parent)
+            {
+                if (!item.IsVisible)
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Items that return true get no recursive message blocker for the code.
+        /// </summary>
+        public virtual bool AllowRecursiveMessage(EUIMNotifyCode code)
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// A member-wise copy that belongs to no parent.
+        /// </summary>
+        public virtual object Clone()
+        {
+            UIMItem copy = (UIMItem)MemberwiseClone();
+            copy.Parent = null;
+            return copy;
+        }
+    }
 };

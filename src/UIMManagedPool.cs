@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
+using System.Diagnostics;
 
 namespace Autodesk.UIModel
 {
@@ -95,6 +96,7 @@ namespace Autodesk.UIModel
             {
                 foreach (KeyValuePair<TKey, TValue> entry in pool.Value)
                 {
+                    Trace.WriteLine(string.Format("{0}: {1} = {2}", pool.Key, entry.Key, entry.Value));
                 }
             }
         }

@@ -1,3 +1,5 @@
+[assembly: System.Reflection.AssemblyVersion(Autodesk.InventorBuilder.VersionInfo.AssemblyVersion)]
+
 namespace Autodesk.InventorBuilder
 {
     static class VersionInfo

@@ -1,0 +1,10 @@
+namespace Autodesk.UIModel
+{
+    /// <summary>
+    /// A group of items that can be expanded or collapsed.
+    /// </summary>
+    public class UIMExpander : UIMComplexItem
+    {
+        public bool IsExpanded { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Autodesk.UIModel
+{
+    /// <summary>
+    /// The base of the outputs that a notification's handler passes back to its sender.
+    /// </summary>
+    public class UIMNotifyEventOutputBase
+    {
+    }
+}
