@@ -44,10 +44,6 @@ namespace Autodesk.UIModel
     /// </summary>
     public class UIMItem : ICloneable
     {
-        public UIMItem()
-        {
-        }
-
         public string? Id { get; set; }
 
         public string Text { get; set; } = "";
