@@ -109,20 +109,25 @@ namespace UIModel.Tests
             Assert.Equal("Extrude", ((XmlElement)root.FirstChild!).GetAttribute(CmdSettingsCoordinator.XML_PANEL_ID));
         }
 
-        [Fact]
-        public void MigrationMovesPresetsAndBacksUpTheOldFile()
+        [Theory]
+        [InlineData("<Root><Presets PanelId='Extrude'><Preset Name='Deep' /></Presets><Presets><Preset Name='Lost' /></Presets></Root>", true)]
+        [InlineData("<Root><Presets PanelId='Extrude'>", false)]
+        public void LoadingMigratesAnOldPresetsFileThatIsXml(string content, bool migrated)
         {
-            _Coordinator.LoadCmdSettings();
-            File.WriteAllText(AdUIConfig.PresetSettingsFile, "<Root><Presets PanelId='Extrude'><Preset Name='Deep' /></Presets><Presets><Preset Name='Lost' /></Presets></Root>");
-            XmlDocument old = new XmlDocument();
-            old.Load(AdUIConfig.PresetSettingsFile);
+            File.WriteAllText(AdUIConfig.PresetSettingsFile, content);
 
-            Assert.True(_Coordinator.MigratePresetsSettings(old));
+            Assert.True(_Coordinator.LoadCmdSettings());
 
-            Assert.False(File.Exists(AdUIConfig.PresetSettingsFile));
-            Assert.True(File.Exists(AdUIConfig.PresetSettingsFile + ".2019bak"));
-            XmlNodeList migrated = _LoadFile().SelectNodes("//Preset/@Name")!;
-            Assert.Equal("Deep", Assert.Single(migrated.Cast<XmlNode>()).Value);
+            Assert.Equal(!migrated, File.Exists(AdUIConfig.PresetSettingsFile));
+            Assert.Equal(migrated, File.Exists(AdUIConfig.PresetSettingsFile + ".2019bak"));
+            XmlElement root = new XmlDocument().CreateElement("Root");
+            Assert.Equal(migrated, _Coordinator.LoadPresetsSettings("Extrude", root));
+            if (migrated)
+            {
+                Assert.Equal("Extrude", ((XmlElement)root.FirstChild!).GetAttribute(CmdSettingsCoordinator.XML_PANEL_ID));
+                XmlNodeList saved = _LoadFile().SelectNodes("//Preset/@Name")!;
+                Assert.Equal("Deep", Assert.Single(saved.Cast<XmlNode>()).Value);
+            }
         }
 
         private static XmlDocument _LoadFile()

@@ -61,6 +61,7 @@ namespace Autodesk.UIModel.Util
         /// <summary>
         /// Replaces the in-memory document from the file, or with an empty one when the file is
         /// missing or unreadable. Returns false only if building that empty document throws.
+        /// Then migrates the old presets file into it, when that file exists and is XML.
         /// </summary>
         [MethodImpl(MethodImplOptions.Synchronized)]
         public bool LoadCmdSettings()
@@ -77,6 +78,19 @@ namespace Autodesk.UIModel.Util
             catch
             {
                 return false;
+            }
+            try
+            {
+                if (File.Exists(AdUIConfig.PresetSettingsFile))
+                {
+                    XmlDocument presets = new XmlDocument();
+                    presets.Load(AdUIConfig.PresetSettingsFile);
+                    MigratePresetsSettings(presets);
+                }
+            }
+            catch
+            {
+                // A presets file that is not XML stays where it is.
             }
             return true;
         }
