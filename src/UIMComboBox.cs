@@ -163,7 +163,7 @@ namespace Autodesk.UIModel
             if (selector.SelectedIndex == oldIndex)
             {
                 var viewModel = selector.DataContext as UIMSelector;
-                viewModel.SelectedIndexSet(viewModel.SelectedIndex);
+                viewModel?.SelectedIndexSet(viewModel.SelectedIndex);
             }
         }
     }
