@@ -38,12 +38,12 @@ namespace Autodesk.UIModel
         }
 
         /// <summary>
-        /// Adds or removes the WS_EX_NOACTIVATE bit value in the
-        /// window style bits to disable or enable the window.
+        /// Adds or removes the WS_EX_NOACTIVATE bit value in the window's extended style bits,
+        /// so that a click does not activate the window, or does so again.
         /// </summary>
         public static void DisableWindow(System.IntPtr hWnd, bool bDisable)
         {
-            uint dwStyle = NativeMethods.GetWindowLongPtr(hWnd, GWL_STYLE);
+            uint dwStyle = NativeMethods.GetWindowLongPtr(hWnd, GWL_EXSTYLE);
 
             if (bDisable == true)
             {
@@ -54,7 +54,7 @@ namespace Autodesk.UIModel
                 dwStyle &= ~(WS_EX_NOACTIVATE);
             }
 
-            NativeMethods.SetWindowLongPtr(hWnd, GWL_STYLE, dwStyle);
+            NativeMethods.SetWindowLongPtr(hWnd, GWL_EXSTYLE, dwStyle);
         }
     }
 }
