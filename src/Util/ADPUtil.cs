@@ -85,7 +85,7 @@ namespace Autodesk.UIModel.Util
 
         public static void PP_Preset_ShowBuiltInPresets(CmdPanel panel, bool state)
         {
-            _PP_Preset_ADP_Record(panel, "ShowBuiltInPresets", state ? "ON" : "OFF");
+            _PP_Preset_ADP_Record(panel, "ShowBuiltInPresets", state ? ADPConstants.Generic_Attribute_Value_On : ADPConstants.Generic_Attribute_Value_Off);
         }
 
         public static void PP_Preset_RecordFileReadOnly(CmdPanel panel, bool persistable)
@@ -102,19 +102,19 @@ namespace Autodesk.UIModel.Util
 
         private static void _PP_Preset_ADP_Record(CmdPanel panel, params string[] attrSource)
         {
-            _PP_ADP_Record(panel, null, "WPreset", _BuildAttributesAppendCmdName, attrSource);
+            _PP_ADP_Record(panel, null, ADPConstants.Preset_Facet_Name, _BuildAttributesAppendCmdName, attrSource);
         }
         private static void _PP_PropertyPanel_ADP_Record(CmdPanel panel, UIMItem item, params string[] attrSource)
         {
-            _PP_ADP_Record(panel, item, "WPropertyPanel", _BuildAttributesAppendCmdName, attrSource);
+            _PP_ADP_Record(panel, item, ADPConstants.PropertyPanel_Facet_Name, _BuildAttributesAppendCmdName, attrSource);
         }
         private static void _PP_ContextMenu_ADP_Record(CmdPanel panel, params string[] attrSource)
         {
-            _PP_ADP_Record(panel, null, "WContextMenu", _BuildAttributesAppendCmdName, attrSource);
+            _PP_ADP_Record(panel, null, ADPConstants.ContextMenu_Facet_Name, _BuildAttributesAppendCmdName, attrSource);
         }
         private static void _PP_HighlightNew_ADP_Record(CmdPanel panel, params string[] attrSource)
         {
-            _PP_ADP_Record(panel, null, "WHighlightNew", _BuildAttributesAppendCmdName, attrSource);
+            _PP_ADP_Record(panel, null, ADPConstants.HighlightNew_Facet_Name, _BuildAttributesAppendCmdName, attrSource);
         }
         private static void _PP_ADP_Record(CmdPanel panel, UIMItem item, string facetName, Func<string[], CmdPanel, IDictionary<string, string>> attrBuilder, params string[] attrSource)
         {
