@@ -20,7 +20,7 @@ namespace Autodesk.UIModel
         /// </summary>
         public UIMCombobox()
         {
-            this.PreviewMouseWheel += new MouseWheelEventHandler(this.ComboBox_PreviewMouseWheel);
+            PreviewMouseWheel += ComboBox_PreviewMouseWheel;
             PreviewKeyDown += UIMCombobox_PreviewKeyDown;
         }
 

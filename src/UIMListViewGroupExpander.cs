@@ -62,7 +62,7 @@ namespace Autodesk.UIModel
                 return;
 
             // Clicks on the expand button only toggle the group and must not change selection.
-            if (cellItem as UIMListViewGroupExpandButton != null)
+            if (cellItem is UIMListViewGroupExpandButton)
                 return;
 
             activateItem.ParentList.SelectedGroupItem = activateItem;

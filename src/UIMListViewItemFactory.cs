@@ -75,10 +75,10 @@ namespace Autodesk.UIModel
             // Derives the id from the cell's own template id plus the row index, so it is stable
             // for a given row and column.
             newItem.Id = UIMColumnDefintionUtil.GenerateListViewItemId(newItem.Id!, nRowIndex);
-            if(newItem as UIMComplexItem != null)
+            if(newItem is UIMComplexItem complexItem)
             {
                 // Nested cells get the same row index, so every id inside a row is unique per row.
-                foreach(UIMItem item in (newItem as UIMComplexItem)!.Items)
+                foreach(UIMItem item in complexItem.Items)
                 {
                     ResetItemId(listViewId, item, nRowIndex);
                 }

@@ -26,13 +26,13 @@ namespace Autodesk.UIModel
             // here are kept.
             uint dwStyle = NativeMethods.GetWindowLongPtr(hWnd, GWL_STYLE);
 
-            dwStyle = (uint)((dwStyle | WS_POPUP) & ~(WS_SYSMENU));
+            dwStyle = (dwStyle | WS_POPUP) & ~(WS_SYSMENU);
 
             NativeMethods.SetWindowLongPtr(hWnd, GWL_STYLE, dwStyle);
 
             uint dwExStyle = NativeMethods.GetWindowLongPtr(hWnd, GWL_EXSTYLE);
 
-            dwExStyle = (uint)(dwExStyle | WS_EX_TOOLWINDOW);
+            dwExStyle = dwExStyle | WS_EX_TOOLWINDOW;
 
             NativeMethods.SetWindowLongPtr(hWnd, GWL_EXSTYLE, dwExStyle);
         }

@@ -295,10 +295,9 @@ namespace Autodesk.UIModel.Util
             XmlElement sharedElement = panel.DropdownMenuGroup.GenerateXmlElement(true);
             if (sharedElement != null && sharedElement.ChildNodes != null)
             {
-                XmlNodeList sharedSettings = sharedElement.ChildNodes;
                 // The list stays tied to sharedElement and is read only when
                 // SaveAllCommandSettings runs.
-                _PendingSharedSettingNodes = sharedSettings;
+                _PendingSharedSettingNodes = sharedElement.ChildNodes;
             }
             return true;
         }

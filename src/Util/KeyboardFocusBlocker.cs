@@ -45,8 +45,7 @@ namespace Autodesk.UIModel.Util
             // Marking the preview focus event as handled stops the focus change from taking place.
             if (e.StagingItem.Input.RoutedEvent == Keyboard.PreviewGotKeyboardFocusEvent)
             {
-                KeyboardFocusChangedEventArgs args = (KeyboardFocusChangedEventArgs)e.StagingItem.Input;
-                args.Handled = true;
+                e.StagingItem.Input.Handled = true;
             }
         }
     }
